@@ -8,10 +8,10 @@ namespace Proxy.Mono.Mac.DebugLogSettings
 {
 	public class DebugLogSettings
 	{
-		string logFileBaseNameName;
+		string logFileBaseName;
 		public DebugLogSettings(string logFileBaseName)
 		{
-			logFileBaseNameName = logFileBaseName;
+			this.logFileBaseName = logFileBaseName;
 		}
 
 		public void LoadLogSettings()
@@ -33,7 +33,7 @@ namespace Proxy.Mono.Mac.DebugLogSettings
 			{
 				// The file is looked up by the name given to the constructor under
 				// ~/Library/Preferences in the HOME folder.
-				NSDictionary RootDict = NSMutableDictionary.FromFile(Path.Combine(Environment.GetEnvironmentVariable("HOME"), "Library/Preferences/", logFileBaseNameName));
+				NSDictionary RootDict = NSMutableDictionary.FromFile(Path.Combine(Environment.GetEnvironmentVariable("HOME"), "Library/Preferences/", logFileBaseName));
 				if (RootDict != null)
 				{
 					NSDictionary loggingProperties = RootDict["Logging"] as NSDictionary;
