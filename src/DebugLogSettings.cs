@@ -16,15 +16,15 @@ namespace Proxy.Mono.Mac.DebugLogSettings
 
 		public void LoadLogSettings()
 		{
-			LogLevel lptmpLevel = LogManager.LogLevel;
-			ulong lptmpDebugFlags = LogManager.DebugFlags;
+			LogLevel level = LogManager.LogLevel;
+			ulong debugFlags = LogManager.DebugFlags;
 
 			// Starts from the logger's current values, so a missing file, section or key leaves
 			// that setting as it was.
-			ReadLogConfig(ref lptmpLevel, ref lptmpDebugFlags);
+			ReadLogConfig(ref level, ref debugFlags);
  
-			LogManager.LogLevel = lptmpLevel;
-			LogManager.DebugFlags = lptmpDebugFlags;
+			LogManager.LogLevel = level;
+			LogManager.DebugFlags = debugFlags;
 		}
 
 		private void ReadLogConfig(ref LogLevel level, ref ulong debugFlags)
